@@ -7,9 +7,7 @@ public class ContinueButton : MonoBehaviour {
 		renderer.material.color = Color.white; 
 	} 
 	public void OnMouseUp() { 
-	// This resets only playerStats.PlayerIsDead, while enemyAI reads mainMenu.PlayerIsDead, a
-	// separate static.
-	playerStats.PlayerIsDead = false; 
+	mainMenu.PlayerIsDead = false; 
 	Application.LoadLevel(1);
 	} 
 }

@@ -19,16 +19,16 @@ public class playerStats : MonoBehaviour {
 	if (currentHealth <= 0) Dead();
 	// This runs in the same Update as Dead and restores health, so Dead and the score submit fire
 	// once per death.
-	if (PlayerIsDead == i) Respawn();
+	if (mainMenu.PlayerIsDead == i) Respawn();
 	} 
 	public void Dead() {
 	Application.ExternalCall("kongregate.stats.submit", "Kills", kills);
-	PlayerIsDead = true;
+	mainMenu.PlayerIsDead = true;
 	Debug.Log("PlayerDied");
 	Application.LoadLevel(2);
 	} 
 	public void Respawn () {
-	PlayerIsDead = false;
+	mainMenu.PlayerIsDead = false;
 	maxHealth = 100;
 	currentHealth = maxHealth;
 	}
