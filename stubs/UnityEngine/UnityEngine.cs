@@ -46,8 +46,9 @@ namespace UnityEngine {
 			foreach (var c in from.components) copy.Add(c.Copy());
 			foreach (var c in copy.components)
 				foreach (var field in c.GetType().GetFields()) {
-					var index = from.components.IndexOf(field.GetValue(c) as Component);
-					if (field.GetValue(c) == from) field.SetValue(c, copy);
+					var value = field.GetValue(c);
+					var index = from.components.IndexOf(value as Component);
+					if (value == from) field.SetValue(c, copy);
 					else if (index >= 0) field.SetValue(c, copy.components[index]);
 				}
 			copy.transform.position = position;
