@@ -22,9 +22,7 @@ public class enemyAI : MonoBehaviour {
 	public void Update () { 
 	if (mainMenu.PlayerIsDead == false) {
 		distance = Vector3.Distance(target.position, transform.position); //calculate distance between target and enemy
-		// This counts down per frame, not per second, so the body stays only a few frames after
-		// death.
-		if (health <= 0) bodyGoneTime -= 0.1f;
+		if (health <= 0) bodyGoneTime -= Time.deltaTime;
 		if (bodyGoneTime <= 0) {
 			// Destroy takes effect at frame end, so AddKill is sent once per enemy.
 			target.SendMessage("AddKill");
@@ -45,11 +43,10 @@ public class enemyAI : MonoBehaviour {
 	} //look at function
 	public void chase() {
 	enemy.animation.Play("Run"); //play run
+	float fallSpeed = controller.isGrounded ? 0 : moveDirection.y; //falling speed from the last frame
 	moveDirection = transform.forward; //going to our goal
 	moveDirection *= moveSpeed; //calculate speed
-	// moveDirection is rebuilt every frame, so gravity never builds up. At 60 fps y is -20/60,
-	// about -0.33, before Move scales it again.
-	moveDirection.y -= gravity * Time.deltaTime;
+	moveDirection.y = fallSpeed - gravity * Time.deltaTime; //gravity builds up while falling
 	controller.Move(moveDirection * Time.deltaTime); //move enemy
 	} //chase function
 	public void attack() {

@@ -57,7 +57,7 @@ public class GameTests {
 		Run("Fire1");
 		Equal((75, 65f, 45f), (enemy.health, enemy.lookAtDistance, enemy.chaseRange));
 		Contains("Die", Run("Fire1", "Fire1", "Fire1"));
-		Contains("Kills: 1", Run("5"));
+		Contains("Kills: 1", Run("20"));
 	}
 
 	[Fact]

@@ -1,5 +1,5 @@
 // A stand-in for the Unity engine: Unity 4's names for only the members that the scripts and the example
-// call, doing the engine's work plainly. What the game asks of its web page is printed.
+// call, doing the engine's work plainly.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -126,8 +126,10 @@ namespace UnityEngine {
 
 	public class CharacterController : Component {
 		// On flat ground at y = 0.
+		public bool isGrounded;
 		public void Move(Vector3 motion) {
 			Vector3 p = (N.Vector3)transform.position + motion;
+			isGrounded = p.y <= 0;
 			p.y = Math.Max(p.y, 0);
 			transform.position = p;
 		}
