@@ -126,10 +126,9 @@ namespace UnityEngine {
 
 	public class CharacterController : Component {
 		// On flat ground at y = 0.
-		public bool isGrounded;
+		public bool isGrounded => transform.position.y <= 0;
 		public void Move(Vector3 motion) {
 			Vector3 p = (N.Vector3)transform.position + motion;
-			isGrounded = p.y <= 0;
 			p.y = Math.Max(p.y, 0);
 			transform.position = p;
 		}
