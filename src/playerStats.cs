@@ -13,13 +13,12 @@ public class playerStats : MonoBehaviour {
 	currentHealth -= enemyDamage; 
 	} 
 	public void Update () { 
-	var i = true;
 	HPText.text = "Health " + currentHealth + " / " + maxHealth; 
 	killsText.text = "Kills: " + kills;
 	if (currentHealth <= 0) Dead();
 	// This runs in the same Update as Dead and restores health, so Dead and the score submit fire
 	// once per death.
-	if (mainMenu.PlayerIsDead == i) Respawn();
+	if (mainMenu.PlayerIsDead) Respawn();
 	} 
 	public void Dead() {
 	Application.ExternalCall("kongregate.stats.submit", "Kills", kills);
